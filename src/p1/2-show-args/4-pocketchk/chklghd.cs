@@ -8,7 +8,7 @@ class ShowArgs1 {
 	static void Main(string[] args) {
 		try {
 			// размер и разрешение файла заставки
-			bool FlagLongDescr = false;
+			bool FlagHD = false;
 
 			if (args.Length < 1 || args.Length > 2) {
 				// 255 - не верное количество параметров
@@ -21,7 +21,7 @@ class ShowArgs1 {
 			}
 			if (args.Length == 2) {
 				if (args[1].ToUpper() == "-HD") {
-					FlagLongDescr = true;
+					FlagHD = true;
 				} else {
 					// 6 - неверные опции командной строки
 					Environment.Exit(6);
@@ -33,7 +33,7 @@ class ShowArgs1 {
 				Environment.Exit(2);
 			}
 			Bitmap b = new Bitmap(args[0]);
-			if(FlagLongDescr) {
+			if(FlagHD) {
 				if (b.Width > 1366 || b.Height > 768) {
 					// 3 - нестандартное разрешение
 					Environment.Exit(3);
